@@ -129,6 +129,28 @@ namespace BriroNix
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void ClearPicFile();
     }
+
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
+    [Guid("8E168CB8-1C38-43B4-BD3F-6AAD0915E93E")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [ComImport]
+    public interface _DEvtevioPicViewEvents
+    {
+    }
+
+    [ComEventInterface(typeof(_DEvtevioPicViewEvents), typeof(_DEvtevioPicViewEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface _DEvtevioPicViewEvents_Event
+    {
+    }
+
+    [ComImport]
+    [Guid("00224593-645A-400A-85E7-6A95F7F2F324")]
+    [CoClass(typeof(EvtevioPicViewClass))]
+    public interface EvtevioPicView : _DEvtevioPicView, _DEvtevioPicViewEvents_Event
+    {
+    }
     #endregion
 }
 #pragma warning restore 1591
