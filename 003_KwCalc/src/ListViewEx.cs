@@ -97,6 +97,7 @@ namespace KwCalc
             
             this.m_textbox.Multiline = true;
             this.m_textbox.Visible = false;
+            this.m_cb.Visible = false;
 
             this.m_button.BackColor = System.Drawing.SystemColors.ActiveCaptionText;
             this.m_button.Image = Properties.Resources.Image_button_droplist;
@@ -138,6 +139,17 @@ namespace KwCalc
             }
         }
 
+        /// <summary>
+        /// Mono stacks the ListView's own item pane above a child that is shown after it; adding the
+        /// child again puts it back on top, where it can be seen and clicked.
+        /// </summary>
+        void ShowEditor(Control editor)
+        {
+            editor.Visible = true;
+            Controls.Remove(editor);
+            Controls.Add(editor);
+        }
+
         void EditItem(ListViewItem.ListViewSubItem subItem)
         {
             if (SelectedItems.Count <= 0)
@@ -165,7 +177,7 @@ namespace KwCalc
             m_textbox.Text = subItem.Text;
             m_textbox.Leave += new EventHandler(tb_Leave);
             m_textbox.TextChanged += new EventHandler(m_textbox_TextChanged);
-            m_textbox.Visible = true;
+            ShowEditor(m_textbox);
             m_textbox.Tag = subItem;
             m_textbox.Select();
 
@@ -176,7 +188,7 @@ namespace KwCalc
             rt2.Width  = m_dropList_button_with;
           
             m_button.Bounds = rt2;
-            m_button.Visible = true;
+            ShowEditor(m_button);
 
             m_button.Click += new EventHandler(button_Click);
             m_button.Leave += new EventHandler(button_Leave);
@@ -197,7 +209,7 @@ namespace KwCalc
             m_cb.Text = subItem.Text;            
             m_cb.Leave += new EventHandler(lstb_Leave);
             m_cb.TextChanged += new EventHandler(m_lstb_TextChanged);
-            m_cb.Visible = true;
+            ShowEditor(m_cb);
             m_cb.Tag = subItem;
             m_cb.Select();
         }      
@@ -292,7 +304,7 @@ namespace KwCalc
             m_list.Columns[0].Width = rt.Width/3;
             m_list.Columns[1].Width = rt.Width/3;
             m_list.Bounds = rt;
-            m_list.Visible = true;
+            ShowEditor(m_list);
             m_list.Select();            
             m_list.DoubleClick += new EventHandler(dropList_Doubleclick);
             m_list.Leave += new EventHandler(dropList_Leave);  
