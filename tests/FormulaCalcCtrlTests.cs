@@ -154,6 +154,11 @@ namespace KwCalc.Tests
             textBox.Text = "5";
             Assert.Equal("5", item.SubItems[2].Text);
 
+            // A second edit, after leaving the first, must not stack the editors' handlers: the drop
+            // button still opens the history.
+            listView.Focus();
+            DoubleClick(listView, item.SubItems[2].Bounds);
+
             listView.Controls.OfType<Button>().Single().PerformClick();
             ListView history = listView.Controls.OfType<ListView>().Single();
             Assert.True(history.Visible);
@@ -166,6 +171,12 @@ namespace KwCalc.Tests
             Assert.True(comboBox.Visible);
             comboBox.Text = "c";
             Assert.Equal("c", item.Text);
+            // F2 on the next row offers that row's name alone.
+            listView.Focus();
+            item.Selected = false;
+            listView.Items[1].Selected = true;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(listView, new object[] { new KeyEventArgs(Keys.F2) });
+            Assert.Equal(new[] { "b" }, comboBox.Items.Cast<string>());
         }
 
         [Fact]

@@ -175,6 +175,7 @@ namespace KwCalc
             // Text is set before TextChanged is attached, so loading the text does not write back
             // into the cell.
             m_textbox.Text = subItem.Text;
+            m_textbox.Leave -= new EventHandler(tb_Leave);
             m_textbox.Leave += new EventHandler(tb_Leave);
             m_textbox.TextChanged += new EventHandler(m_textbox_TextChanged);
             ShowEditor(m_textbox);
@@ -190,7 +191,9 @@ namespace KwCalc
             m_button.Bounds = rt2;
             ShowEditor(m_button);
 
+            m_button.Click -= new EventHandler(button_Click);
             m_button.Click += new EventHandler(button_Click);
+            m_button.Leave -= new EventHandler(button_Leave);
             m_button.Leave += new EventHandler(button_Leave);
         }
 
@@ -205,8 +208,10 @@ namespace KwCalc
 
             m_cb.Bounds = rt2;
             m_cb.BringToFront();
+            m_cb.Items.Clear();
             m_cb.Items.Add(subItem.Text);
             m_cb.Text = subItem.Text;            
+            m_cb.Leave -= new EventHandler(lstb_Leave);
             m_cb.Leave += new EventHandler(lstb_Leave);
             m_cb.TextChanged += new EventHandler(m_lstb_TextChanged);
             ShowEditor(m_cb);
@@ -306,7 +311,9 @@ namespace KwCalc
             m_list.Bounds = rt;
             ShowEditor(m_list);
             m_list.Select();            
+            m_list.DoubleClick -= new EventHandler(dropList_Doubleclick);
             m_list.DoubleClick += new EventHandler(dropList_Doubleclick);
+            m_list.Leave -= new EventHandler(dropList_Leave);
             m_list.Leave += new EventHandler(dropList_Leave);  
         }
 
