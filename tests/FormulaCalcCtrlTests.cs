@@ -70,6 +70,11 @@ namespace KwCalc.Tests
             typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(listView, new object[] { EventArgs.Empty });
         }
 
+        static void PressF2(ListView listView)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(listView, new object[] { new KeyEventArgs(Keys.F2) });
+        }
+
         [Fact]
         public void SetFormulaLibPath_ShowsFoldersAndFormulasAsNodes()
         {
@@ -166,7 +171,7 @@ namespace KwCalc.Tests
             Assert.Equal("3", item.SubItems[2].Text);
 
             // F2 edits the first cell in the combo box.
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(listView, new object[] { new KeyEventArgs(Keys.F2) });
+            PressF2(listView);
             ComboBox comboBox = listView.Controls.OfType<ComboBox>().Single();
             Assert.True(comboBox.Visible);
             comboBox.Text = "c";
@@ -175,7 +180,7 @@ namespace KwCalc.Tests
             listView.Focus();
             item.Selected = false;
             listView.Items[1].Selected = true;
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(listView, new object[] { new KeyEventArgs(Keys.F2) });
+            PressF2(listView);
             Assert.Equal(new[] { "b" }, comboBox.Items.Cast<string>());
         }
 
