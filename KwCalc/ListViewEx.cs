@@ -36,7 +36,7 @@ namespace KwCalc
         /// <summary>
         /// The drop button's width is taken from the right side of the edited cell.
         /// </summary>
-        const int m_dropList_button_with = 40;
+        const int m_dropList_button_width = 40;
 
         ContextMenuStrip contextMenuStrip_list;
         ToolStripMenuItem deleteToolStripMenuItem;
@@ -165,9 +165,9 @@ namespace KwCalc
 
             // Narrow cells keep the full width for the text box, so the button then extends past
             // the cell's right edge.
-            if (m_cur_item_rect.Width > m_dropList_button_with)
+            if (m_cur_item_rect.Width > m_dropList_button_width)
             {
-                rt.Width -= m_dropList_button_with;
+                rt.Width -= m_dropList_button_width;
             }
 
             m_textbox.Bounds = rt;
@@ -186,7 +186,7 @@ namespace KwCalc
             // The button starts where the text box ends. For example, a 100-wide cell at x=10
             // gives a 60-wide text box and a button from x=70 to x=110.
             rt2.Location = new Point(rt.Right, rt.Top);
-            rt2.Width  = m_dropList_button_with;
+            rt2.Width  = m_dropList_button_width;
           
             m_button.Bounds = rt2;
             ShowEditor(m_button);
