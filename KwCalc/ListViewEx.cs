@@ -211,9 +211,9 @@ namespace KwCalc
             m_cb.Items.Clear();
             m_cb.Items.Add(subItem.Text);
             m_cb.Text = subItem.Text;            
-            m_cb.Leave -= new EventHandler(lstb_Leave);
-            m_cb.Leave += new EventHandler(lstb_Leave);
-            m_cb.TextChanged += new EventHandler(m_lstb_TextChanged);
+            m_cb.Leave -= new EventHandler(cb_Leave);
+            m_cb.Leave += new EventHandler(cb_Leave);
+            m_cb.TextChanged += new EventHandler(m_cb_TextChanged);
             ShowEditor(m_cb);
             m_cb.Tag = subItem;
             m_cb.Select();
@@ -353,9 +353,9 @@ namespace KwCalc
             tb.Visible = false;
         }
 
-        void lstb_Leave(object sender, EventArgs e)
+        void cb_Leave(object sender, EventArgs e)
         {            
-            m_cb.TextChanged -= new EventHandler(m_lstb_TextChanged);
+            m_cb.TextChanged -= new EventHandler(m_cb_TextChanged);
         }
 
         void button_Leave(object sender, EventArgs e)   
@@ -369,7 +369,7 @@ namespace KwCalc
         }
 
         
-        void m_lstb_TextChanged(object sender, EventArgs e)
+        void m_cb_TextChanged(object sender, EventArgs e)
         {
             ComboBox cb = sender as ComboBox;
 
