@@ -204,9 +204,7 @@ namespace KwCalc
                 return;
             }
             
-            Rectangle rt2 = rt;
-
-            m_cb.Bounds = rt2;
+            m_cb.Bounds = rt;
             m_cb.BringToFront();
             m_cb.Items.Clear();
             m_cb.Items.Add(subItem.Text);
@@ -325,8 +323,7 @@ namespace KwCalc
             if (lstItem != null && m_cur_sub_item != null)
             {
                 // Only the result is copied into the cell being edited; the formula name is not.
-                ListViewItem.ListViewSubItem subItem = lstItem.SubItems[1]; // formula result
-                m_cur_sub_item.Text = subItem.Text;                
+                m_cur_sub_item.Text = lstItem.SubItems[1].Text; // formula result
             }
 
             m_button.Visible = false;
