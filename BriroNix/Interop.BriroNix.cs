@@ -50,12 +50,10 @@ namespace BriroNix
         #region Private Methods
         private void Init()
         {
-            IConnectionPoint pCP = null;
             Guid eventsGuid = new Guid(new byte[] { 0xb8, 0x8c, 0x16, 0x8e, 0x38, 0x1c, 0xb4, 0x43, 0xbd, 0x3f, 0x6a, 0xad, 0x09, 0x15, 0xe9, 0x3e });
-            // FindConnectionPoint fills pCP with the connection point for the event interface
-            // whose GUID is built from the byte array just above.
-            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out pCP);
-            m_ConnectionPoint = (IConnectionPoint) pCP;
+            // FindConnectionPoint fills m_ConnectionPoint with the connection point for the event
+            // interface whose GUID is built from the byte array just above.
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out m_ConnectionPoint);
             // The sink helper list starts empty here and only after a connection point has been
             // looked up, so Init must run before any sink helper is stored.
             m_aEventSinkHelpers = new ArrayList();
