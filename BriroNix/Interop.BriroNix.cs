@@ -13,7 +13,7 @@ namespace BriroNix
 {
     #region ImportedSinkHelperDefinitions
 
-    #region Interface: _DEvtevioPicViewEvents_SinkHelper
+    #region Class: _DEvtevioPicViewEvents_SinkHelper
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FHidden)]
     public sealed class _DEvtevioPicViewEvents_SinkHelper : _DEvtevioPicViewEvents
